@@ -92,6 +92,7 @@ public class FarmEvent : MonoBehaviour
     }
     public void lookAdVideoUnLockLandSuccess()
     {
+        StartCoroutine(sycnUI());
     }
     private IEnumerator sycnUI()
     {

@@ -100,6 +100,7 @@ public class GameSeedShop : MonoBehaviour
             eventBean.landID = plantLandPos;
             eventBean.fruidID = id;
             EventCenter.Broadcast<EventBean>(MyEventType.REQUEST_SYCN_LAND_LIST, eventBean);
+            EventCenter.Broadcast<EventBean>(MyEventType.PLANT_FRUIT, eventBean);
             // Reset so the next pick uses the first free plot unless another plot is tapped.
             plantLandPos = -1;
         }
@@ -114,6 +115,7 @@ public class GameSeedShop : MonoBehaviour
                     sycnBean.landID = i;
                     sycnBean.fruidID = id;
                     EventCenter.Broadcast<EventBean>(MyEventType.REQUEST_SYCN_LAND_LIST, sycnBean);
+                    EventCenter.Broadcast<EventBean>(MyEventType.PLANT_FRUIT, sycnBean);
                     plantLandPos = -2;
                     break;
                 }

@@ -44,7 +44,7 @@ public class LandDataControl : MonoBehaviour
     }
     public void setLandDataTime(int time)
     {
-
+        getMyLandEntity.landPlantData.growthLastSecond = time;
     }
     /// <summary>
     /// Loads lazily from GameDataControl when no data has come in yet.

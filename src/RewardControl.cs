@@ -50,9 +50,9 @@ public class RewardControl : MonoBehaviour
                 EventBean e = new EventBean();
                 e.eventID = 2;
                 e.landID = m_LandPos;
-                // Unlike SET_FRUIT_TYPE, this sends the raw 1-based plantId, not plantId minus
-                // one.
-                e.fruidID = mLandData.getMyLandEntity.landPlantData.plantId;
+                // Like SET_FRUIT_TYPE, this sends plantId minus one, the 0-based index; FarmEvent
+                // adds one for the host.
+                e.fruidID = mLandData.getMyLandEntity.landPlantData.plantId - 1;
                 EventCenter.Broadcast<EventBean>(MyEventType.REQUEST_SYCN_LAND_LIST, e);
 
                 //播放收获动画
