@@ -42,7 +42,6 @@ public static class Scenes
         warehouse.AddComponent<Animator>();
 
         Clock_Fly clock = Obj("flyClock", null).AddComponent<Clock_Fly>();
-        clock.gameObject.AddComponent<Animator>();
         clock.timeTv = Txt("timeTv", clock.gameObject);
         Engine.MakePrefab(clock.gameObject);
 
