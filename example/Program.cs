@@ -45,13 +45,13 @@ public static class Program
             {
                 Console.WriteLine("commands: <object path> <method> [argument] | wait <seconds> | resize <width> <height> | screen");
             }
-            else if (GameObject.Find(words[0]) == null)
+            else if (GameObject.Find(words[0]) is GameObject target)
             {
-                Console.WriteLine("no active object " + words[0]);
+                target.SendMessage(words[1], words.Length == 3 ? words[2] : null);
             }
             else
             {
-                GameObject.Find(words[0]).SendMessage(words[1], words.Length == 3 ? words[2] : null);
+                Console.WriteLine("no active object " + words[0]);
             }
             Engine.Frame();
         }

@@ -155,15 +155,17 @@ namespace UnityEngine
             foreach (FieldInfo f in obj.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 Type t = f.FieldType;
-                if (f.GetValue(obj) == null && t.IsArray)
+                object value = f.GetValue(obj);
+                if (value == null && t.IsArray)
                 {
-                    f.SetValue(obj, Array.CreateInstance(t.GetElementType(), 0));
+                    value = Array.CreateInstance(t.GetElementType(), 0);
                 }
-                else if (f.GetValue(obj) == null && t.IsDefined(typeof(SerializableAttribute), false) && t.IsClass && t != typeof(string))
+                else if (value == null && t.IsClass && t != typeof(string) && t.IsDefined(typeof(SerializableAttribute), false))
                 {
-                    f.SetValue(obj, Activator.CreateInstance(t));
+                    value = Activator.CreateInstance(t);
                 }
-                Fill(f.GetValue(obj));
+                f.SetValue(obj, value);
+                Fill(value);
             }
         }
     }
