@@ -18,9 +18,10 @@ public static class Scenes
     static void Loading()
     {
         GameObject load = Obj("LoadIngGame", null);
-        load.AddComponent<LoadIngGame>().loading_index = load.AddComponent<Image>();
-        load.GetComponent<Image>().sprite = new Sprite("loading_index");
-        load.GetComponent<Image>().fillAmount = 0;
+        Image bar = load.AddComponent<Image>();
+        bar.sprite = new Sprite("loading_index");
+        bar.fillAmount = 0;
+        load.AddComponent<LoadIngGame>().loading_index = bar;
     }
 
     static void GameScene()

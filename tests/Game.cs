@@ -35,6 +35,18 @@ public abstract class Game : IDisposable
     /// <summary>Loads the loading scene, gives the host's two replies and runs into GameScene.</summary>
     protected void Load(string lands = null, bool withHost = true)
     {
+        Open(withHost);
+        if (withHost)
+        {
+            Send("LoadIngGame", "loadGameConfigSuccess", Config);
+            Send("LoadIngGame", "loadLandListSuccess", lands ?? Farm);
+        }
+        Engine.Run(0.5f);
+    }
+
+    /// <summary>Starts the game on its loading scene and runs its first frame.</summary>
+    protected void Open(bool withHost = true)
+    {
         Engine.Reset();
         PlayerPrefs.DeleteAll();
         GameDataControl.GetIns().GetIsNewUser = true;
@@ -46,12 +58,6 @@ public abstract class Game : IDisposable
         Scenes.Register();
         SceneManager.LoadScene("Loading");
         Engine.Frame();
-        if (withHost)
-        {
-            Send("LoadIngGame", "loadGameConfigSuccess", Config);
-            Send("LoadIngGame", "loadLandListSuccess", lands ?? Farm);
-        }
-        Engine.Run(0.5f);
     }
 
     /// <summary>A tap or a host answer, then one frame.</summary>
@@ -81,10 +87,13 @@ public abstract class Game : IDisposable
         return Get<UnityEngine.UI.Image>(path).sprite.name;
     }
 
+    /// <summary>A plot's panels, by the status that shows each.</summary>
+    protected static readonly string[] Panels = { "UnLockLand", "LockLandUnPlant", "LockLandPlant", "LockLandPlantReward", "WaitLockLand" };
+
     /// <summary>The one panel of the plot that shows.</summary>
     protected static string Panel(int land)
     {
-        foreach (string panel in new[] { "UnLockLand", "WaitLockLand", "LockLandUnPlant", "LockLandPlant", "LockLandPlantReward" })
+        foreach (string panel in Panels)
         {
             if (Get<CanvasGroup>("Land" + land + "/" + panel).alpha == 1)
             {

@@ -12,13 +12,8 @@ public class JobTests : Game
     [InlineData(false)]
     public void LoadingStoresBothRepliesInEitherOrderThenLoadsGameScene(bool configFirst)
     {
-        Engine.Reset();
-        host = new AndroidJavaObject("activity");
-        new AndroidJavaClass("com.unity3d.player.UnityPlayer").SetStatic("currentActivity", host);
-        Scenes.Register();
-        SceneManager.LoadScene("Loading");
+        Open();
         Image bar = Get<Image>("LoadIngGame");
-        Engine.Frame();
         Assert.Equal(new[] { "getGameConfig()", "getListLandNew(1)" }, host.calls);
 
         Send("LoadIngGame", configFirst ? "loadGameConfigSuccess" : "loadLandListSuccess", configFirst ? Config : Farm);

@@ -18,18 +18,17 @@ public class RuleTests : Game
             (() => land.setSpeedFruitData(2), 2, 3),
             (() => land.setRewardFruitData(2), 3, 1),
         };
-        string[] panels = { "UnLockLand", "LockLandUnPlant", "LockLandPlant", "LockLandPlantReward", "WaitLockLand" };
         foreach (var (change, from, to) in changes)
         {
             for (int status = 0; status <= 4; status++)
             {
                 Send("FarmControl", "OnLockLandSuccess", Land(3, status, 1, 300, 200));
-                Get<CanvasGroup>("Land3/" + panels[status]).alpha = 0;
+                Get<CanvasGroup>("Land3/" + Panels[status]).alpha = 0;
                 bool accepted = change();
                 Engine.Frame();
                 Assert.Equal(status == from, accepted);
                 Assert.Equal(accepted ? to : status, Data(3).status);
-                Assert.Equal(accepted ? null : panels[status], Panel(3));
+                Assert.Equal(accepted ? null : Panels[status], Panel(3));
             }
         }
     }
