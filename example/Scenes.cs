@@ -172,9 +172,9 @@ public static class Scenes
         show.LockLandPlantReward = Panel("LockLandPlantReward", land);
         RewardControl reward = show.LockLandPlantReward.AddComponent<RewardControl>();
         plant.landReward = reward;
-        reward.getFruit = Hidden(Img("getFruit", show.LockLandPlantReward).gameObject);
+        reward.getFruit = Hidden(Img("getFruit", land).gameObject);
         reward.getFruit.AddComponent<FlyFruitAnim>().targetObj = warehouse;
-        reward.getFruit2 = Hidden(Img("getFruit2", show.LockLandPlantReward).gameObject);
+        reward.getFruit2 = Hidden(Img("getFruit2", land).gameObject);
         reward.getFruit2.AddComponent<FloatGetRewardAnim>();
 
         LandFruitType fruit = land.AddComponent<LandFruitType>();

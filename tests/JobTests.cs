@@ -225,13 +225,16 @@ public class JobTests : Game
 
         Send("Land2/LockLandPlantReward", "onClickRewardFruit");
         Assert.Contains("getRewardFruit(2, 3)", host.calls);
-        Assert.True(Active("Land2/LockLandPlantReward/getFruit"));
+        var screen = Engine.Render();
+        Assert.Contains("Canvas/LandListMove/Land2/getFruit  [floatFruit3]", screen);
+        Assert.Contains("Canvas/LandListMove/Land2/getFruit2  [floatFruit3]", screen);
         Assert.Equal(4, CoinNumControl.GetIns().getRemainRewardNum);
-        GameObject fruit = GameObject.Find("Land2/LockLandPlantReward/getFruit");
+        GameObject fruit = GameObject.Find("Land2/getFruit");
         Engine.Run(0.75f);
         Assert.False(fruit.activeSelf);
         Assert.Equal(warehouse.transform.position.x, fruit.transform.position.x, 3);
         Engine.Run(0.3f);
+        Assert.False(Active("Land2/getFruit2"));
         Assert.True(warehouse.GetComponent<Animator>().enabled);
         Assert.Equal(1, warehouse.transform.localScale.x, 3);
         Assert.Equal("LockLandUnPlant", Panel(2));

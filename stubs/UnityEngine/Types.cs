@@ -2,6 +2,7 @@
 // that the game's scripts and the example call.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using Newtonsoft.Json;
 
@@ -93,25 +94,47 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Saved settings, kept in memory here.</summary>
+    /// <summary>Saved settings, kept as the engine keeps them, in one file of the user's local
+    /// application-data folder: read at first use, written on each change.</summary>
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        private static readonly string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "unity3d", "PlayerPrefs.json");
+        private static Dictionary<string, int> ints;
+
+        private static Dictionary<string, int> Ints
+        {
+            get
+            {
+                if (ints == null)
+                {
+                    ints = File.Exists(file) ? JsonConvert.DeserializeObject<Dictionary<string, int>>(File.ReadAllText(file)) : new Dictionary<string, int>();
+                }
+                return ints;
+            }
+        }
 
         public static int GetInt(string key, int defaultValue = 0)
         {
             int value;
-            return ints.TryGetValue(key, out value) ? value : defaultValue;
+            return Ints.TryGetValue(key, out value) ? value : defaultValue;
         }
 
         public static void SetInt(string key, int value)
         {
-            ints[key] = value;
+            Ints[key] = value;
+            Save();
         }
 
         public static void DeleteAll()
         {
-            ints.Clear();
+            ints = new Dictionary<string, int>();
+            Save();
+        }
+
+        private static void Save()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, JsonConvert.SerializeObject(ints));
         }
     }
 
