@@ -85,9 +85,9 @@ public class FarmEvent : MonoBehaviour
         {
             mainActivity.Call("lookAdVideoUnLockLand", (landId + 1));
         }
-        catch (System.Exception)
+        catch (System.Exception e)
         {
-
+            Debug.Log("lookAdVideoUnLockLand ERROR" + e.Message);
         }
     }
     public void lookAdVideoUnLockLandSuccess()

@@ -26,10 +26,15 @@ public class FlyFruitAnim : MonoBehaviour
     /// </summary>
     void dissmissFlyFruit()
     {
-        targetObj.GetComponent<Animator>().enabled = false;
         // The fruit is hidden before the sequence starts, but it still runs because it tweens the
-        // target, not this object.
+        // target, not this object. Without a target there is nothing to pulse.
         transform.gameObject.SetActive(false);
+        if (targetObj == null)
+        {
+            transform.localPosition = new Vector3(0, 0, 0);
+            return;
+        }
+        targetObj.GetComponent<Animator>().enabled = false;
         Sequence sequence = DOTween.Sequence();
         sequence.Append(targetObj.transform.DOScale(1.4f, 0.1f).SetEase(Ease.Linear));
         sequence.Append(targetObj.transform.DOScale(1f, 0.1f).SetEase(Ease.Linear).OnComplete(onPlayEnd));

@@ -78,6 +78,7 @@ public class HomeControl : MonoBehaviour
         {
             wx_img.texture = www.texture;
         }
+        www.Dispose();
     }
 
     public int CloudSpeedTime

@@ -100,8 +100,10 @@ public class LandDataControl : MonoBehaviour
         if (mLandData.status == 4)
         {
             mLandData.status = 1;
-            // Passes the same index so the plot after this one can become unlockable.
-            OnsetUnLockLand(index);
+            // Redraws this plot, then tells the others, so the plot after this one can become
+            // unlockable.
+            updateMyLand();
+            EventCenter.Broadcast<int>(MyEventType.UN_LOCK_LAND, index);
         }
         else
         {

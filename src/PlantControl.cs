@@ -49,6 +49,9 @@ public class PlantControl : MonoBehaviour
 
     bool isVideoWater = false;
 
+    //浇水后的5秒等待结束的时间
+    float showWaterTime;
+
     private void Awake()
     {
         mLandData = GetComponentInParent<LandDataControl>();
@@ -119,6 +122,7 @@ public class PlantControl : MonoBehaviour
     {
 
         // The water prompt reappears 5 seconds after the clock starts flying.
+        showWaterTime = Time.time + 5;
         StartCoroutine(waitFiveSecend());
         Vector3 pos = new Vector3(0, 0, -20);
         GameObject fly = Instantiate(flyClock, pos, Quaternion.identity);
@@ -268,7 +272,8 @@ public class PlantControl : MonoBehaviour
         else
         {
             isPauseTime = false;
-            if (!floatWaterObj.activeSelf)
+            // The water prompt stays hidden while the water flies and for the 5 seconds after it.
+            if (!floatWaterObj.activeSelf && !flyWater.activeSelf && Time.time >= showWaterTime)
             {
                 floatWaterObj.SetActive(true);
             }

@@ -189,6 +189,9 @@ public class JobTests : Game
         Assert.Equal("-30<color=#FFFFFF>分钟</color>", Text("Land1/LockLandPlant/flyParent/flyClock(Clone)/timeTv"));
         Engine.Run(1.1f);
         Assert.False(Active("flyClock(Clone)"));
+        Assert.False(Active("Land1/LockLandPlant/floatWaterObj"));
+        Engine.Run(4f);
+        Assert.True(Active("Land1/LockLandPlant/floatWaterObj"));
         Assert.Contains("GameEvent(speedup, )", host.calls);
         Assert.Contains("sound: water", output.ToString());
 
@@ -238,6 +241,12 @@ public class JobTests : Game
         Assert.True(warehouse.GetComponent<Animator>().enabled);
         Assert.Equal(1, warehouse.transform.localScale.x, 3);
         Assert.Equal("LockLandUnPlant", Panel(2));
+
+        fruit.GetComponent<FlyFruitAnim>().targetObj = null;
+        fruit.SetActive(true);
+        Engine.Run(0.75f);
+        Assert.False(fruit.activeSelf);
+        Assert.Equal(0, fruit.transform.localPosition.x, 3);
 
         host.calls.Clear();
         Send("Land1/LockLandPlantReward", "onClickRewardFruit");

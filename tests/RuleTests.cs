@@ -34,6 +34,19 @@ public class RuleTests : Game
     }
 
     [Fact]
+    public void UnlockingAPlotInPlaceRedrawsItAndMakesTheNextUnlockable()
+    {
+        Load();
+
+        Assert.True(Get<LandDataControl>("Land4").setLockLandData(3));
+        Engine.Frame();
+        Assert.Equal("LockLandUnPlant", Panel(4));
+        Assert.Equal(4, Data(5).status);
+        Assert.Equal("WaitLockLand", Panel(5));
+        Assert.Equal(0, Data(6).status);
+    }
+
+    [Fact]
     public void EventCenterReachesEveryListenerAndNoRemovedOne()
     {
         List<string> heard = new List<string>();

@@ -97,6 +97,10 @@ namespace UnityEngine
                 error = e.Message;
             }
         }
+
+        public void Dispose()
+        {
+        }
     }
 
     /// <summary>The Android host's Java object. With no Java here, each Call is printed and kept in
