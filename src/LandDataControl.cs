@@ -55,7 +55,7 @@ public class LandDataControl : MonoBehaviour
         {
             if (mLandData == null)
             {
-                mLandData = (LandEntity)GameDataControl.GetIns().getLandData(position);
+                mLandData = GameDataControl.GetIns().getLandData(position);
             }
             return mLandData;
         }

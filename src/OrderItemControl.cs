@@ -34,7 +34,7 @@ public class OrderItemControl : MonoBehaviour
                     setFruit.SetBigOrderType(orderList[0].needPlantList[pos].plantId);
                     // targetNum is turned into a float so the division is not integer division.
                     // With 3 of 25 the bar is 0.12; a targetNum of 0 gives infinity or NaN.
-                    progressImg.fillAmount = orderList[0].needPlantList[pos].currentNum / float.Parse(orderList[0].needPlantList[pos].targetNum.ToString());
+                    progressImg.fillAmount = orderList[0].needPlantList[pos].currentNum / (float)orderList[0].needPlantList[pos].targetNum;
                     Debug.Log("ORder" + orderList[0].needPlantList[pos].currentNum + "order[0].needPlantList[pos].targetNum" + orderList[0].needPlantList[pos].targetNum);
 
                     prggressTv.text = orderList[0].needPlantList[pos].currentNum + "/" + orderList[0].needPlantList[pos].targetNum;

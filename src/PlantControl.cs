@@ -214,7 +214,7 @@ public class PlantControl : MonoBehaviour
             {
                 // Progress is 1 minus remaining over total. Total 3600 with 900 remaining gives
                 // 0.75. totalTime must be positive for this to hold.
-                progressBarImg.fillAmount =(float)(1.0f- ((double)fruitTime /(double) totalTime));
+                progressBarImg.fillAmount = (float)(1 - (double)fruitTime / totalTime);
             }
             // Realtime waits keep the countdown independent of Time.timeScale.
             yield return new WaitForSecondsRealtime(1);
