@@ -83,7 +83,7 @@ public class FarmControl : MonoBehaviour
         // data.landList must not be null; if it is, the loop throws before any plot gets updated.
         for (int i = 0; i < data.landList.Length; i++)
         {
-            if (data.landList[i].status == 2 || data.landList[i].status == 3)
+            if (data.landList[i].status == (int)LandState.HaveSeedState || data.landList[i].status == 3)
             {
                 plantNum++;
             }

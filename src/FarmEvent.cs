@@ -35,7 +35,7 @@ public class FarmEvent : MonoBehaviour
             //1 cleanBug, 2 rewardFruit  3 plantFruit  4 unlockLand  5 useAccelerator
             switch (eve.eventID)
             {
-                case 1:
+                case (int)PlayCloudEntity.CleanWorm:
                     // landID is 0-based here; the host gets landID + 1.
                     mainActivity.Call("getCleanBug", (eve.landID + 1));
                     break;
@@ -43,13 +43,13 @@ public class FarmEvent : MonoBehaviour
                     // Both ids are sent 1-based, so fruit index 0 goes to the host as plant 1.
                     mainActivity.Call("getRewardFruit", (eve.landID + 1), (eve.fruidID + 1));
                     break;
-                case 3:
+                case (int)EventControl.PLANT:
                     mainActivity.Call("getPlantFruit", (eve.landID + 1), (eve.fruidID + 1));
                     break;
                 case 4:
                     mainActivity.Call("getUnLockFruit", (eve.landID + 1));
                     break;
-                case 5:
+                case (int)PlayCloudEntity.FertilizeSpeed:
                     mainActivity.Call("getUseAccelera", (eve.landID + 1));
                     break;
                 // Event ids outside 1 to 5 are ignored without a log.

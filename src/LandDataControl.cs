@@ -145,7 +145,7 @@ public class LandDataControl : MonoBehaviour
         // Planting needs an empty plot, state 1.
         if (mLandData.status == 1)
         {
-            mLandData.status = 2;
+            mLandData.status = (int)LandState.HaveSeedState;
         }
         else
         {
@@ -166,7 +166,7 @@ public class LandDataControl : MonoBehaviour
             return false;
         }
         // Speeding up needs a growing plot, state 2, and makes it ripe straight away.
-        if (mLandData.status == 2)
+        if (mLandData.status == (int)LandState.HaveSeedState)
         {
             mLandData.status = 3;
         }

@@ -97,7 +97,7 @@ public class LandShowControl : MonoBehaviour
                 // Only status 1 passes true to SetPlantType. Every other state passes false.
                 GameDataControl.GetIns().SetPlantType(mLandData.position, true);
                 break;
-            case 2:
+            case (int)LandState.HaveSeedState:
                 //种植果树动画
                 showLand(LockLandPlant);
                 dissmissLand(LockLandPlantReward);
