@@ -94,10 +94,10 @@ public class FarmControl : MonoBehaviour
     /// <summary>
     /// 从后台切换到前台刷新一下数据
     /// </summary>
-    /// <param name="focus"></param>
-    void OnApplicationPause(bool focus)
+    /// <param name="pauseStatus"></param>
+    void OnApplicationPause(bool pauseStatus)
     {
-        if (focus)
+        if (pauseStatus)
         {
             Debug.Log("进入后台");
         }

@@ -12,8 +12,8 @@ public class HomeControl : MonoBehaviour
     public Image timeBg;
     public Image shifeibg;
 
-    ///<summary>s</summary>
-    private int coinTime;
+    ///<summary>Seconds left on the speed-up countdown</summary>
+    private int cloudSpeedTime;
     private Coroutine timeControl;
 
     // Use this for initialization
@@ -54,12 +54,12 @@ public class HomeControl : MonoBehaviour
             StopCoroutine(timeControl);
 
         //加快时间
-        coinTime = homeInfo.useFertilizeCountdownSecond;
+        cloudSpeedTime = homeInfo.useFertilizeCountdownSecond;
 
         // A zero or negative countdown hides the timer and starts no coroutine.
-        if (coinTime > 0)
+        if (cloudSpeedTime > 0)
         {
-            cloudSpeedTimeTv.text = coinTime + " s";
+            cloudSpeedTimeTv.text = cloudSpeedTime + " s";
             timeBg.gameObject.SetActive(true);
             timeControl = StartCoroutine(timeConteller());
         }
@@ -85,11 +85,11 @@ public class HomeControl : MonoBehaviour
     {
         get
         {
-            return coinTime;
+            return cloudSpeedTime;
         }
         set
         {
-            coinTime = value;
+            cloudSpeedTime = value;
         }
     }
 
@@ -99,18 +99,18 @@ public class HomeControl : MonoBehaviour
     /// </summary>
     IEnumerator timeConteller()
     {
-        while (coinTime >= 0)
+        while (cloudSpeedTime >= 0)
         {
             yield return new WaitForSecondsRealtime(1f);
-            if (coinTime <= 0)
+            if (cloudSpeedTime <= 0)
             {
                 timeBg.gameObject.SetActive(false);
                 StopCoroutine(timeControl);
             }
             else {
-                coinTime--;
+                cloudSpeedTime--;
             }
-            cloudSpeedTimeTv.text = coinTime + " s";
+            cloudSpeedTimeTv.text = cloudSpeedTime + " s";
         }
     }
 

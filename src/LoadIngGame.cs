@@ -16,11 +16,11 @@ public class LoadIngGame : MonoBehaviour
     /// <summary>
     /// Set when the plot list has arrived; the scene loads only once both flags are true.
     /// </summary>
-    bool netFlag1 = false;
+    bool isLandListLoaded = false;
     /// <summary>
     /// Set when the game config has arrived.
     /// </summary>
-    bool netFlag2 = false;
+    bool isGameConfigLoaded = false;
     private AsyncOperation async;
     private float progressValue = 0;
 
@@ -69,11 +69,11 @@ public class LoadIngGame : MonoBehaviour
     /// </summary>
     public void loadLandListSuccess(string json)
     {
-        netFlag1 = true;
+        isLandListLoaded = true;
         GameDataControl.GetIns().InitGameData(json);
         // Both callbacks run this check, so the scene load starts on whichever reply arrives
         // second, whatever the order.
-        if (netFlag1 && netFlag2)
+        if (isLandListLoaded && isGameConfigLoaded)
         {
             StartCoroutine(loadScene());
         }
@@ -83,9 +83,9 @@ public class LoadIngGame : MonoBehaviour
     /// </summary>
     public void loadGameConfigSuccess(string json)
     {
-        netFlag2 = true;
+        isGameConfigLoaded = true;
         GameDataControl.GetIns().InitGameConfig(json);
-        if (netFlag1 && netFlag2)
+        if (isLandListLoaded && isGameConfigLoaded)
         {
             StartCoroutine(loadScene());
         }
